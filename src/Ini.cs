@@ -79,7 +79,7 @@ namespace ZmianaKategoriiDokumentow
         public string WczytajWartosc(string Section, string Key)
         {
             StringBuilder temp = new StringBuilder(255);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, sciezka);
+            GetPrivateProfileString(Section, Key, "", temp, 255, sciezka);
             return temp.ToString();
         }
         private int Int(string sekcja, string opcja)
@@ -105,10 +105,8 @@ namespace ZmianaKategoriiDokumentow
         {
             try
             {
-                byte[] buf = new byte[tekst.Length];
-                buf = System.Text.Encoding.UTF8.GetBytes(tekst);
-                string result = System.Convert.ToBase64String(buf);
-                return result;
+                byte[] buf = System.Text.Encoding.UTF8.GetBytes(tekst);
+                return System.Convert.ToBase64String(buf);
             }
             catch (Exception e)
             {
@@ -136,9 +134,7 @@ namespace ZmianaKategoriiDokumentow
                 utf8Decode.GetChars(todecode_byte, 0, todecode_byte.Length, decoded_char, 0);
 
                 // Put it in a string.
-                string result = new String(decoded_char);
-
-                return result;
+                return new String(decoded_char);
             }
             catch (Exception e)
             {
