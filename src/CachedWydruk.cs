@@ -70,10 +70,7 @@ namespace ZmianaKategoriiDokumentow
 		
 		public virtual string GetCustomizedCacheKey(RequestContext request)
 		{
-			string key;
-			
-			key = null;
-			return key;
+			return null;
 		}
 	}
 }
